@@ -32,14 +32,15 @@ namespace Android.App
         // Inflates the layout file named by the Resource.Layout field of this id, as Android does.
         public void SetContentView(int layoutResID)
         {
-            var resource = GetType().Assembly.GetTypes().Where(t => t.DeclaringType?.Name == "Resource");
+            var resource = GetType().Assembly.GetTypes().Where(t => t.DeclaringType?.Name == "Resource").ToList();
+            Type ids = resource.First(t => t.Name == "Id");
             string layout = resource.First(t => t.Name == "Layout").GetFields().First(f => (int)f.GetValue(null) == layoutResID).Name;
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", "layout", layout + ".xml");
             XNamespace android = "http://schemas.android.com/apk/res/android";
             foreach (var element in XDocument.Load(file).Descendants().Where(e => e.Attribute(android + "id") != null))
             {
                 string name = element.Attribute(android + "id").Value.Split('/').Last();
-                int id = (int)resource.First(t => t.Name == "Id").GetField(name).GetValue(null);
+                int id = (int)ids.GetField(name).GetValue(null);
                 Type type = typeof(View).Assembly.GetTypes().First(t => t.Name == element.Name.LocalName.Split('.').Last());
                 views[id] = (View)Activator.CreateInstance(type);
             }
