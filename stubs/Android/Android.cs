@@ -97,11 +97,6 @@ namespace Android.OS
     public class Bundle { }
 }
 
-namespace Android.Provider
-{
-    public class Settings { }
-}
-
 namespace Android.Views
 {
     public enum WindowFeatures { NoTitle = 1 }

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Gms.Ads;
 using Android.Views.InputMethods;
 using Android.Content.PM;
-using Android.Provider;
 
 namespace BelmeTor
 {
